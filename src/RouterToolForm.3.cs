@@ -12,25 +12,6 @@ namespace RouterTool
 {
     public partial class RouterToolForm : Form
     {
-        private enum FileBlock
-        {
-            BLOCK_UNKNOWN,
-            BLOCK_VERSION,
-            BLOCK_MODEM_CONFIG,
-            BLOCK_HOST_CONFIG,
-            BLOCK_ROUTER_CONFIG,
-            BLOCK_ROUTES_LIST,
-            BLOCK_BROUTES_LIST,
-            BLOCK_DEVICES_LIST
-        }
-
-        private enum INI_Block
-        {
-            BLOCK_UNKNOWN,
-            BLOCK_CONN_CONFIG,
-            BLOCK_LANG_CONFIG
-        }
-
         // Start
         private void button_writeConfig_Click(object sender, EventArgs e)
         {

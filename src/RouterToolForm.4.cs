@@ -453,7 +453,7 @@ namespace RouterTool
 				btlData = GetSelectedBootLoaderData();
                 ArrayList dumpList = new ArrayList();
                 dumpList.AddRange(btlData.bootloaderData);
-                toolStripStatusLabel1.Text = this.literalResources.GetString("bootloaderStr");
+                toolStripStatusLabel1.Text = literalResources.GetString("bootloaderStr");
                 statusStrip.Refresh();
                 this.toolStripProgressBar.Value = 0;
 				this.toolStripProgressBar.Enabled = this.toolStripProgressBar.Visible = true;
@@ -470,7 +470,7 @@ namespace RouterTool
 					this.toolStripProgressBar.Value += 1;
 				}
 				catch {
-					MessageBox.Show(this.literalResources.GetString("failBootloaderStr"), this.literalResources.GetString("errStr"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+					MessageBox.Show(literalResources.GetString("failBootloaderStr"), literalResources.GetString("errStr"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				#endregion
 
@@ -502,7 +502,7 @@ namespace RouterTool
                         catch {
                             // Yes runs the full pass again, including Done and Restart; No leaves
                             // the loop, and the code below still hides the bar and disconnects.
-                            retry = MessageBox.Show(this.literalResources.GetString("failBootloaderStr2"), this.literalResources.GetString("errStr"), MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes;
+                            retry = MessageBox.Show(literalResources.GetString("failBootloaderStr2"), literalResources.GetString("errStr"), MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes;
                         }
                     } while (retry);
                     #endregion
