@@ -243,7 +243,7 @@ namespace RouterTool
 				try {
 					// The device stores this value in units of 10, rounded half up. For example,
 					// 125 is sent as 13, and reading it back gives 130.
-					if (request(string.Format("at+ctsht={0}", (int)(pars.CTSTime / 10 + 0.5))).ToLower() != "ok") {
+					if (request(string.Format("at+ctsht={0}", (int)(pars.CTSTime / 10.0 + 0.5))).ToLower() != "ok") {
 						throw new Exception("unmatched answer");
 					}
 					return;
@@ -283,7 +283,7 @@ namespace RouterTool
 		public void opts_ByteTime_set(RouterParams pars) {
 			for (int k = 0; k <= connProcessor.CurrentConnParams.Repeats; k++) {
 				try {
-					if (request(string.Format("at+ito={0}", (int)(pars.ByteTime / 10 + 0.5))).ToLower() != "ok") {
+					if (request(string.Format("at+ito={0}", (int)(pars.ByteTime / 10.0 + 0.5))).ToLower() != "ok") {
 						throw new Exception("unmatched answer");
 					}
 					return;
@@ -377,7 +377,7 @@ namespace RouterTool
 			for (int k = 0; k <= connProcessor.CurrentConnParams.Repeats; k++) {
 				try {
 					// Units of 100, rounded half up. For example, 1250 is sent as 13.
-					if (request(string.Format("at+itat={0}", (int)(pars.AnswTime / 100 + 0.5))).ToLower() != "ok") {
+					if (request(string.Format("at+itat={0}", (int)(pars.AnswTime / 100.0 + 0.5))).ToLower() != "ok") {
 						throw new Exception("unmatched answer");
 					}
 					return;

@@ -603,9 +603,8 @@ namespace RouterTool
             CultureInfo currentCulture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 
-            // The settings file lives next to the executable, in the folder part of its path
-            // before the last backslash.
-            string fName = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+            // The settings file lives next to the executable.
+            string fName = Path.GetDirectoryName(Application.ExecutablePath);
             fName += "\\RouterTool.ini";
             try
             {
@@ -653,7 +652,7 @@ namespace RouterTool
             CultureInfo currentCulture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 
-            string fName = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+            string fName = Path.GetDirectoryName(Application.ExecutablePath);
             fName += "\\RouterTool.ini";
             try
             {

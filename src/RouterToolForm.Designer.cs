@@ -1880,11 +1880,13 @@ namespace RouterTool
             // 
             resources.ApplyResources(this.toolStripMenuItem_connectEthernet, "toolStripMenuItem_connectEthernet");
             this.toolStripMenuItem_connectEthernet.Name = "toolStripMenuItem_connectEthernet";
+            this.toolStripMenuItem_connectEthernet.Click += new System.EventHandler(this.toolStripMenuItem_connect_Click);
             // 
             // toolStripMenuItem_disconnectEthernet
             // 
             resources.ApplyResources(this.toolStripMenuItem_disconnectEthernet, "toolStripMenuItem_disconnectEthernet");
             this.toolStripMenuItem_disconnectEthernet.Name = "toolStripMenuItem_disconnectEthernet";
+            this.toolStripMenuItem_disconnectEthernet.Click += new System.EventHandler(this.toolStripMenuItem_disconnect_Click);
             // 
             // toolStripSeparator_router3
             // 

@@ -340,7 +340,7 @@ namespace RouterTool
         private void toolStripMenuItem_open_Click(object sender, EventArgs e)
         {
             // текущий каталог диалога
-            openFileDialog.InitialDirectory = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+            openFileDialog.InitialDirectory = Path.GetDirectoryName(Application.ExecutablePath);
 
             // был выбран файл?
             if (openFileDialog.ShowDialog() == DialogResult.OK)
@@ -359,7 +359,7 @@ namespace RouterTool
         private void toolStripMenuItem_saveAs_Click(object sender, EventArgs e)
         {
             // текущий каталог диалога
-            saveFileDialog.InitialDirectory = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+            saveFileDialog.InitialDirectory = Path.GetDirectoryName(Application.ExecutablePath);
 
             // был выбран файл?
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
