@@ -20,6 +20,7 @@ namespace RouterTool
         {
             formResources.ApplyResources(button_applyMACs, "button_applyMACs");
             formResources.ApplyResources(button_cancelMACs, "button_cancelMACs");
+            formResources.ApplyResources(button_load, "button_load");
             formResources.ApplyResources(button_readConfig, "button_readConfig");
             formResources.ApplyResources(button_readDevices, "button_readDevices");
             formResources.ApplyResources(button_readRoutes, "button_readRoutes");
@@ -68,6 +69,7 @@ namespace RouterTool
             formResources.ApplyResources(groupBox_actionsDevices, "groupBox_actionsDevices");
             formResources.ApplyResources(groupBox_actionsRoutes, "groupBox_actionsRoutes");
             formResources.ApplyResources(groupBox_attempts, "groupBox_attempts");
+            formResources.ApplyResources(groupBox_FW, "groupBox_FW");
             formResources.ApplyResources(groupBox_FWselect, "groupBox_FWselect");
             formResources.ApplyResources(groupBox_hca, "groupBox_hca");
             formResources.ApplyResources(groupBox_host, "groupBox_host");
@@ -75,6 +77,8 @@ namespace RouterTool
             formResources.ApplyResources(groupBox_regTime, "groupBox_regTime");
             formResources.ApplyResources(groupBox_router, "groupBox_router");
             formResources.ApplyResources(groupBox_routingTime, "groupBox_routingTime");
+            formResources.ApplyResources(groupBox_statDevices, "groupBox_statDevices");
+            formResources.ApplyResources(groupBox_statRoutes, "groupBox_statRoutes");
             formResources.ApplyResources(groupBox_versionInfo, "groupBox_versionInfo");
             formResources.ApplyResources(groupBox_windows, "groupBox_windows");
             formResources.ApplyResources(label_answTime, "label_answTime");
@@ -136,6 +140,7 @@ namespace RouterTool
             formResources.ApplyResources(radioButton_routes_dec, "radioButton_routes_dec");
             formResources.ApplyResources(radioButton_routes_hex, "radioButton_routes_hex");
             formResources.ApplyResources(richTextBox_versionInfo, "richTextBox_versionInfo");
+            formResources.ApplyResources(saveFileDialog, "saveFileDialog");
             formResources.ApplyResources(tabPage_bootLoader, "tabPage_bootLoader");
             formResources.ApplyResources(tabPage_config, "tabPage_config");
             formResources.ApplyResources(tabPage_devices, "tabPage_devices");
