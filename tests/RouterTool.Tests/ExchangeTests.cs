@@ -129,8 +129,7 @@ namespace RouterTool.Tests
             Router read = new Router();
             read.fullRead(connection, router.ver.productVersion);
 
-            foreach (var property in typeof(RouterParams).GetProperties())
-                Assert.Equal(property.GetValue(router.pars), property.GetValue(read.pars));
+            AssertSameSettings(router.pars, read.pars);
             Assert.Equal(router.routes.table.Take(2), read.routes.table.Take(read.routes.tableLen));
             Assert.Equal(router.broutes.table[0].macs, read.broutes.table[0].macs);
             Assert.Equal(1, read.devices.tableLen);
@@ -187,10 +186,9 @@ namespace RouterTool.Tests
 
             router.fullWrite(connection, router.ver.productVersion);
 
-            string[] later = { "rtr7", "rtr8", "rtra", "rtr9", "rtrd", "rtrb", "rtrc" };
             string[] written = module.Received.Where(c => c.StartsWith("at+") && c.Contains("="))
                                               .Select(c => c.Substring(3, c.IndexOf('=') - 3)).ToArray();
-            Assert.Equal(laterOptions, string.Join(" ", written.Where(later.Contains)));
+            Assert.Equal(laterOptions, string.Join(" ", written.Where(LaterOptions.Contains)));
             Assert.Equal(router.max, router.pos);
             // The device record layout follows the version too; the module takes only its own.
             Assert.Single(module.Devices);

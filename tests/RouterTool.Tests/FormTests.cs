@@ -152,8 +152,7 @@ namespace RouterTool.Tests
                 Assert.Equal(130, Control<NumericUpDown>(form, "numericUpDown_ctsTime").Value);
                 Assert.Equal(1300, Control<NumericUpDown>(form, "numericUpDown_answTime").Value);
             }
-            string[] later = { "rtr7", "rtr8", "rtra", "rtr9", "rtrd", "rtrb", "rtrc" };
-            Assert.DoesNotContain(module.Received, c => later.Any(o => c.StartsWith("at+" + o)));
+            Assert.DoesNotContain(module.Received, c => LaterOptions.Any(o => c.StartsWith("at+" + o)));
         }
 
         [Fact]
@@ -240,8 +239,7 @@ namespace RouterTool.Tests
                 Call(form, "LoadFromFile", file);
                 Router read = Get<Router>(form, "router");
                 Assert.Equal(saved.ver, read.ver);
-                foreach (var property in typeof(RouterParams).GetProperties())
-                    Assert.Equal(property.GetValue(saved.pars), property.GetValue(read.pars));
+                AssertSameSettings(saved.pars, read.pars);
                 Assert.Equal(saved.routes.table[0], read.routes.table[0]);
                 Assert.Equal(saved.broutes.table[0].macs, read.broutes.table[0].macs);
                 Assert.Equal(1, read.devices.tableLen);

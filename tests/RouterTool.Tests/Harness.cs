@@ -27,6 +27,8 @@ namespace RouterTool.Tests
         /// Bin/ are looked up there, and the tests run from it as the program runs from its own.</summary>
         public static readonly string ExeDir = Application.StartupPath;
         public static readonly string Ini = Path.Combine(ExeDir, "RouterTool.ini");
+        /// <summary>Options that only firmware from version 7 (rtr7, rtr8), 13 (rtra, rtr9) or 16 on has.</summary>
+        public static readonly string[] LaterOptions = { "rtr7", "rtr8", "rtra", "rtr9", "rtrd", "rtrb", "rtrc" };
 
         static Harness()
         {
@@ -72,13 +74,18 @@ namespace RouterTool.Tests
         /// <summary>The main window connected over Ethernet through its Router menu.</summary>
         public static RouterToolForm ConnectedForm(RouterModule module)
         {
-            File.Delete(Ini);
             RouterToolForm form = Form();
             PointAt(Get<ConnectionProcessor>(form, "connProcessor"), module.Port);
             Call(form, "UpdatePorts");
             Get<ToolStripMenuItem>(form, "toolStripMenuItem_connectEthernet").PerformClick();
             Assert.True(Get<ConnectionProcessor>(form, "connProcessor").ConnectionSet);
             return form;
+        }
+
+        public static void AssertSameSettings(RouterParams expected, RouterParams actual)
+        {
+            foreach (PropertyInfo property in typeof(RouterParams).GetProperties())
+                Assert.Equal(property.GetValue(expected), property.GetValue(actual));
         }
 
         public static void Pump()
