@@ -179,6 +179,8 @@ namespace RouterTool
             formResources.ApplyResources(toolStripMenuItem_saveAs, "toolStripMenuItem_saveAs");
             formResources.ApplyResources(toolStripMenuItem_write, "toolStripMenuItem_write");
             formResources.ApplyResources(toolStripStatusLabel1, "toolStripStatusLabel1");
+            UpdatePorts();
+            UpdateConfigFields();
         }
 
         /// <summary>

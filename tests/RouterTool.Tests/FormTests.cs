@@ -254,14 +254,17 @@ namespace RouterTool.Tests
         [Fact]
         public void LanguageSwitchesToPolishSurvivesRestartAndSwitchesBack()
         {
-            using (RouterToolForm form = Form())
+            RouterModule module = Module();
+            using (RouterToolForm form = ConnectedForm(module))
             {
                 Control<ToolStripMenuItem>(form, "toolStripMenuItem_polish").PerformClick();
                 Assert.Equal("&Plik", Control<ToolStripMenuItem>(form, "toolStripMenuItem_file").Text);
                 Assert.Equal("Konfiguracja", Control<TabPage>(form, "tabPage_config").Text);
                 Assert.Equal("Przebieg trasy", Control<DataGridViewTextBoxColumn>(form, "column_staff").HeaderText);
                 Assert.Equal("Statystyka", Control<GroupBox>(form, "groupBox_statDevices").Text);
-                Assert.Equal("Nie połączono", form.Controls.OfType<StatusStrip>().Single().Items[1].Text);
+                // The link state and the version-dependent captions are put back after the switch.
+                Assert.Equal("Połączono z 127.0.0.1:" + module.Port, form.Controls.OfType<StatusStrip>().Single().Items[1].Text);
+                Assert.Equal("Pokazuj nieokreślone", Control<CheckBox>(form, "checkBox_acceptAny").Text);
                 Assert.Equal("Nowy", Control<ComboBox>(form, "comboBox_routesMode").Text);
             }
             Assert.Equal("PL", File.ReadAllLines(Ini).Last());
