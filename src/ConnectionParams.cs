@@ -30,7 +30,7 @@ namespace RouterTool
         // Phone number for GSM connection
         public string PhoneNumber;
 
-        // Timeout in seconds during dial until carrier detect
+        // Timeout in milliseconds during dial until carrier detect
         public int WaitTO;
 
 

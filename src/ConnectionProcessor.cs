@@ -24,7 +24,7 @@ namespace RouterTool
         public ConnectionProcessor()
         {
             CurrentConnParams = new ConnectionParams(CONNECTION_TYPES.RS_232, "COM1", 2400, 8, Parity.None, StopBits.One,
-                                                        string.Empty, 60, 127, 0, 0, 1, 0, 0, 1);
+                                                        string.Empty, 60000, 127, 0, 0, 1, 0, 0, 1);
 
             string[] ports = SerialPort.GetPortNames();
             _portsAvailable = ports.Length > 0 ? true : false;

@@ -52,7 +52,6 @@ namespace RouterTool.Tests
                 connection.CurrentConnParams.ConnType = CONNECTION_TYPES.GSM;
                 connection.CurrentConnParams.PortName = link.Path;
                 connection.CurrentConnParams.PhoneNumber = "5551234";
-                connection.CurrentConnParams.WaitTO = 30000;
                 Assert.True(connection.Connect());
                 Assert.True(connection.GSM_OnAir);
 
@@ -63,7 +62,7 @@ namespace RouterTool.Tests
                 Assert.False(connection.GSM_OnAir);
 
                 string[] init = module.Received.TakeWhile(c => !c.StartsWith("ATD")).ToArray();
-                Assert.Equal(new[] { "AT", "ATH0", "ATE0", "ATX3", "ATS6=2", "ATS7=30", "AT&D2", "AT&D0", "AT&C1", "AT&S1", "AT\\Q2" }, init);
+                Assert.Equal(new[] { "AT", "ATH0", "ATE0", "ATX3", "ATS6=2", "ATS7=60", "AT&D2", "AT&D0", "AT&C1", "AT&S1", "AT\\Q2" }, init);
                 Assert.Equal(new[] { "ATD5551234", "ati", "at+mode?", "at+hso?", "ato", "+++", "ATH0" }, module.Received.Skip(init.Length));
             }
         }

@@ -422,7 +422,7 @@ namespace RouterTool.Tests
 
             string[] ini = File.ReadAllLines(Ini);
             Assert.Equal("[COM_CONFIG]", ini[0]);
-            Assert.Matches(@"^RS_232;[^;]*;2400;8;None;One;;60;127;0;0;1;0;0;1$", ini[1]);
+            Assert.Matches(@"^RS_232;[^;]*;2400;8;None;One;;60000;127;0;0;1;0;0;1$", ini[1]);
             Assert.Equal(new[] { "[LANGUAGE]", "RU" }, ini.Skip(2));
         }
     }
