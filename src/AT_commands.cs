@@ -1840,9 +1840,8 @@ namespace RouterTool
 			}
 
 			DateTime start = DateTime.Now;
-			// This TimeSpan treats WaitTO as seconds. It only bounds the ATD wait, whereas the
-			// read timeouts below add WaitTO as milliseconds.
-			TimeSpan ts = new TimeSpan(0, 0, connProcessor.CurrentConnParams.WaitTO);
+			// WaitTO is in milliseconds, as the read timeouts below add it. It bounds the ATD wait.
+			TimeSpan ts = TimeSpan.FromMilliseconds(connProcessor.CurrentConnParams.WaitTO);
 			TimeSpan els = new TimeSpan();
 
 			if (req == "***" || req == "+++") {
@@ -1911,7 +1910,10 @@ namespace RouterTool
 					if (connProcessor.CurrentConnParams.ConnType != CONNECTION_TYPES.ETHERNET) {
 						in_byte = connProcessor.ActivePort.ReadByte();
 					} else {
-						connProcessor.NetStream.Read(byte_in, 0, 1);
+						// A read of no bytes means the peer closed the connection.
+						if (connProcessor.NetStream.Read(byte_in, 0, 1) == 0) {
+							throw new IOException();
+						}
 						in_byte = byte_in[0];
 					}
 					switch (type) {
@@ -1936,7 +1938,7 @@ namespace RouterTool
 							break;
 						case RESULT_TYPE.ATD_STR:
 							els = DateTime.Now - start;
-							// The loop continues only while WaitTO seconds have not yet passed
+							// The loop continues only while WaitTO milliseconds have not yet passed
 							// since the command was sent. This is checked only when a byte
 							// arrives, so a silent line still ends through the read timeout.
 							isContinue = els < ts;
@@ -1982,7 +1984,10 @@ namespace RouterTool
 					} else {
 						break;
 					}
-				} catch (Exception) { }
+				} catch (Exception) {
+					// Any other failure, such as a closed port, ends the exchange with that error.
+					throw;
+				}
 			}
 
 			if (ans.ToLower() == "error unrecognized command\r\n") {

@@ -280,8 +280,15 @@ namespace RouterTool
 
                 // перевод последовательности байт в структуру
                 IntPtr p = Marshal.AllocHGlobal(size);
-                Marshal.Copy(packet, 0, p, size);
-                this = (BtlPacket)Marshal.PtrToStructure(p, typeof(BtlPacket));
+                try
+                {
+                    Marshal.Copy(packet, 0, p, size);
+                    this = (BtlPacket)Marshal.PtrToStructure(p, typeof(BtlPacket));
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(p);
+                }
 
                 // контроль контрольной суммы
                 System.Buffer.BlockCopy(packet, Marshal.SizeOf(this.sync), data_packet, 0, data_packet.Length);
@@ -289,8 +296,6 @@ namespace RouterTool
                 // test for Ok then treat the packet as a failed reply.
                 if (GetCrc32(data_packet) != crc)
                     cmd = CmdEnum.ErrCrc;
-
-                Marshal.FreeHGlobal(p);
             }
 
             /// <summary>
@@ -490,6 +495,8 @@ namespace RouterTool
                 }
                 catch (Exception)
                 {
+                    // Any other failure, such as a closed port, ends the exchange with that error.
+                    throw;
                 }
             }
             else
@@ -512,11 +519,12 @@ namespace RouterTool
                 }
                 catch (Exception)
                 {
+                    // Any other failure, such as a closed port, ends the exchange with that error.
+                    throw;
                 }
             }
 
-            // The result may be shorter than 86 bytes. Other exceptions are swallowed above, so it
-            // then holds whatever arrived before the error.
+            // The result may be shorter than 86 bytes when the reply ends early.
             return (byte[])ArdbResult.ToArray(typeof(byte));
         }
         #endregion

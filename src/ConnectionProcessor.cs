@@ -68,9 +68,10 @@ namespace RouterTool
         {
             if (CurrentConnParams.ConnType == CONNECTION_TYPES.ETHERNET)
             {
-                // A new client is created on every call, even when already connected; the stream
-                // stored earlier is not tied to this new object.
-                _activeClient = new TcpClient();
+                // A new client is created only when no link is set, so connecting again keeps the
+                // connected client and its stream.
+                if (!_connectionSet)
+                    _activeClient = new TcpClient();
 
                 // Connecting again while a link is set does not reconnect; the method just reports
                 // true.
@@ -91,6 +92,7 @@ namespace RouterTool
                     }
                     catch
                     {
+                        _activeClient.Close();
                         MessageBox.Show(string.Format(RouterToolForm.literalResources.GetString("failConnEthStr"),
                                                         CurrentConnParams.IP1, CurrentConnParams.IP2,
                                                         CurrentConnParams.IP3, CurrentConnParams.IP4,
@@ -101,10 +103,11 @@ namespace RouterTool
             }
             else
             {
-                // A new SerialPort object is made on every call, replacing the reference to one
-                // that may still be open.
-                _activePort = new SerialPort(CurrentConnParams.PortName, CurrentConnParams.BaudRate,
-                                            CurrentConnParams.Parity, CurrentConnParams.DataBits, CurrentConnParams.StopBits);
+                // A new SerialPort object is made only when no link is set, so connecting again
+                // keeps the open port.
+                if (!_connectionSet)
+                    _activePort = new SerialPort(CurrentConnParams.PortName, CurrentConnParams.BaudRate,
+                                                CurrentConnParams.Parity, CurrentConnParams.DataBits, CurrentConnParams.StopBits);
 
                 if (!_connectionSet)
                     try
@@ -137,6 +140,8 @@ namespace RouterTool
 
                             _gsm_OnAir = true;
                         }
+                        else
+                            Disconnect();
                     }
                     catch
                     {

@@ -88,9 +88,9 @@ namespace RouterTool
                 try
                 {
                     ver = ATcommands.ver_get();
-                    currentMode = ATcommands.opts_Mode_get();
-                    // nextOffset starts equal to the current offset so that disconnecting without
-                    // a write sees no change and does not reboot.
+                    currentMode = nextMode = ATcommands.opts_Mode_get();
+                    // nextMode and nextOffset start equal to the current mode and offset so that
+                    // disconnecting without a write sees no change and does not reboot.
                     currentOffset = nextOffset = ATcommands.opts_StartOffset_get();
 
                     break;
@@ -101,7 +101,7 @@ namespace RouterTool
                     {
                         ATcommands.entryATmode();
                         ver = ATcommands.ver_get();
-                        currentMode = ATcommands.opts_Mode_get();
+                        currentMode = nextMode = ATcommands.opts_Mode_get();
                         currentOffset = nextOffset = ATcommands.opts_StartOffset_get();
 
                         break;
@@ -607,6 +607,7 @@ namespace RouterTool
             // Reading backup routes from nonvolatile memory (iterative requests-responses)
 
             ATcommands.broutes_start();
+            progressNext();
 
             // Getting length of current table
             try
@@ -1074,6 +1075,7 @@ namespace RouterTool
 
             // Reading backup routes from nonvolatile memory (iterative requests-responses)
             ATcommands.broutes_start();
+            progressNext();
 
             // Getting length of current table
             try

@@ -231,10 +231,11 @@ namespace RouterTool
             // when parsing throws.
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 
+            StreamReader file = null;
             try
             {
                 string str;
-                StreamReader file = new StreamReader(fName);
+                file = new StreamReader(fName);
 
                 FileBlock currentBlock = FileBlock.BLOCK_UNKNOWN;
 
@@ -293,7 +294,7 @@ namespace RouterTool
                     
                 // When any line fails to parse, control jumps to the catch below. Values already
                 // parsed stay applied to router, but the grids and fields below are not refreshed.
-                file.Close();
+                // The finally block closes the file either way.
                 UpdateConfigFields();
                 UpdateDevicesGrid();
                 UpdateRoutesGrid();
@@ -305,6 +306,8 @@ namespace RouterTool
             }
             finally
             {
+                if (file != null)
+                    file.Close();
                 Thread.CurrentThread.CurrentCulture = currentCulture;
             }
         }
@@ -606,10 +609,11 @@ namespace RouterTool
             // The settings file lives next to the executable.
             string fName = Path.GetDirectoryName(Application.ExecutablePath);
             fName += "\\RouterTool.ini";
+            StreamReader file = null;
             try
             {
                 string str;
-                StreamReader file = new StreamReader(fName);
+                file = new StreamReader(fName);
 
                 INI_Block currentBlock = INI_Block.BLOCK_UNKNOWN;
 
@@ -635,8 +639,6 @@ namespace RouterTool
                         }
                     }
                 }
-
-                file.Close();
             }
             catch (System.Exception)
             {
@@ -644,6 +646,8 @@ namespace RouterTool
             }
             finally
             {
+                if (file != null)
+                    file.Close();
                 Thread.CurrentThread.CurrentCulture = currentCulture;
             }
         }

@@ -432,7 +432,7 @@ namespace RouterTool
 			// Clearing the list raises this event with index -1, which is skipped here.
 			if (comboBox_version.SelectedIndex != -1) {
 				btlData = GetSelectedBootLoaderData();
-				Font fnt = new Font("Curier New", 8, FontStyle.Bold);
+				Font fnt = new Font("Courier New", 8, FontStyle.Bold);
 				richTextBox_versionInfo.Font = fnt;
 				richTextBox_versionInfo.WordWrap = true;
 				richTextBox_versionInfo.Text = btlData.productIdInfo;
@@ -534,12 +534,19 @@ namespace RouterTool
 				Cursor = Cursors.WaitCursor;
                 foreach (FileInfo info in curFiles) {
                     FileStream fs = File.Open(info.FullName, FileMode.Open);
-                    btlData = (BootloaderData)deserializer.Deserialize(fs);
-                    // DumpToData runs right after deserializing so that each entry holds its data
-                    // before it is stored.
-                    btlData.DumpToData();
-                    fs.Close();
-                    btlDataBase.Add(btlData);
+                    try {
+                        btlData = (BootloaderData)deserializer.Deserialize(fs);
+                        // DumpToData runs right after deserializing so that each entry holds its data
+                        // before it is stored.
+                        btlData.DumpToData();
+                        btlDataBase.Add(btlData);
+                    }
+                    catch {
+                        // A malformed firmware file is left out of the list.
+                    }
+                    finally {
+                        fs.Close();
+                    }
                 }
 				Cursor = Cursors.Arrow;
 			}

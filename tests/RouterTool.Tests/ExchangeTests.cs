@@ -1,5 +1,7 @@
 using System;
+using System.IO.Ports;
 using System.Linq;
+using System.Threading;
 using RouterModuleStub;
 using Xunit;
 using static RouterTool.Tests.Harness;
@@ -68,6 +70,28 @@ namespace RouterTool.Tests
         }
 
         [Fact]
+        public void ConnectingAgainKeepsTheOpenLink()
+        {
+            RouterModule module = Module();
+            ConnectionProcessor ethernet = Ethernet(module.Port);
+            Assert.True(ethernet.Connect());
+            Assert.True(ethernet.Connect());
+            Assert.True(ethernet.ActiveClient.Connected);
+            Assert.True(ethernet.Disconnect());
+
+            using (SerialLink link = new SerialLink(module))
+            {
+                ConnectionProcessor serial = new ConnectionProcessor();
+                serial.CurrentConnParams.PortName = link.Path;
+                Assert.True(serial.Connect());
+                SerialPort port = serial.ActivePort;
+                Assert.True(serial.Connect());
+                Assert.True(serial.Disconnect());
+                Assert.False(port.IsOpen);
+            }
+        }
+
+        [Fact]
         public void FullReadBringsSettingsRoutesBroadcastRoutesAndDevices()
         {
             RouterModule module = Module();
@@ -96,6 +120,10 @@ namespace RouterTool.Tests
             Assert.Equal(new[] { 4, 2, 15 }, new[] { device.searchAttempts, device.index, device.routingAttempts }.Select(v => (int)v));
             Assert.Equal(3, device.routes[0].no);
             Assert.Equal(50, device.routes[0].quality);
+
+            // Nothing was written, so the module stays in its mode and goes back to data unrebooted.
+            router.deviceDisconnect(connection);
+            Assert.Equal("ato", module.Received.Last());
         }
 
         [Fact]
@@ -222,6 +250,22 @@ namespace RouterTool.Tests
                 Assert.Equal(3, peer.Received.Count);
                 Assert.Throws<ERRORunregException>(() => commands.opts_write());
                 Assert.Equal(8, peer.Received.Count);
+            }
+        }
+
+        [Fact]
+        public void PeerHangingUpEndsTheExchangeAsNoAnswer()
+        {
+            using (ScriptedPeer peer = new ScriptedPeer())
+            {
+                ConnectionProcessor connection = Ethernet(peer.Port);
+                connection.CurrentConnParams.Repeats = 0;
+                AT_commands commands = new AT_commands(connection);
+                Exception error = null;
+                Thread exchange = new Thread(() => error = Record.Exception(() => commands.opts_Mode_get())) { IsBackground = true };
+                exchange.Start();
+                Assert.True(exchange.Join(TimeSpan.FromSeconds(10)));
+                Assert.Equal("Command failed", error.Message);
             }
         }
     }

@@ -147,7 +147,8 @@ namespace RouterTool.Tests
         }
     }
 
-    /// <summary>A peer that answers each command line with the next answer it was given.</summary>
+    /// <summary>A peer that answers each command line with the next answer it was given, and
+    /// hangs up on a line when it has none left.</summary>
     sealed class ScriptedPeer : IDisposable
     {
         readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
@@ -182,6 +183,8 @@ namespace RouterTool.Tests
                     }
                     lock (Received) Received.Add(line.ToString());
                     line.Clear();
+                    if (answers.Count == 0)
+                        break;
                     byte[] answer = Encoding.ASCII.GetBytes(answers.Dequeue() + "\r\n");
                     stream.Write(answer, 0, answer.Length);
                 }
