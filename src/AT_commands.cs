@@ -1765,7 +1765,7 @@ namespace RouterTool
 			isRepeats = false;
 			for (; k > 0; k--) {
 				try {
-					ans = request1(req);
+					ans = requestOnce(req);
 					// Once a retry has begun, req is "." rather than the original read command, so
 					// isRepeats keeps the CRC check active on the repeated answer.
 					if (req != "rxt" && req != "rtxt" && req != "btxt" && !isRepeats) {
@@ -1807,7 +1807,7 @@ namespace RouterTool
 		/// end condition for that result type is met. Answers with no data, or a timed-out "ati",
 		/// become NOANSWERException, which is what the retry loops in the public methods catch.
 		/// </summary>
-		string request1(string req) {
+		string requestOnce(string req) {
 			string ans = string.Empty;
 			RESULT_TYPE type = RESULT_TYPE.ONE_STR;
 			byte[] byte_in = new byte[1];

@@ -357,9 +357,9 @@ namespace RouterTool
 
                 // The bit loop shifts each byte down to zero, so it works on a copy to leave the
                 // caller's array intact.
-                byte[] DataBytes = (byte[])b.Clone();
+                byte[] dataBytes = (byte[])b.Clone();
 
-                for (int j = 0; j < DataBytes.Length; j++)
+                for (int j = 0; j < dataBytes.Length; j++)
                 {
                     for (int i = 0; i < 8; i++)
                     {
@@ -367,8 +367,8 @@ namespace RouterTool
                         // polynomial 0x04C11DB7. The register starts at 0 and the result is
                         // inverted at the end. Both sides of the link have to match this exact
                         // variant.
-                        byte0 = (uint)(DataBytes[j] & 0x01);
-                        DataBytes[j] = (byte)(DataBytes[j] >> 1);
+                        byte0 = (uint)(dataBytes[j] & 0x01);
+                        dataBytes[j] = (byte)(dataBytes[j] >> 1);
                         byte1 = crc >> 31;
                         crc = (crc << 1) | byte0;
                         if (byte1 == 1)
@@ -391,9 +391,9 @@ namespace RouterTool
         /// <param name="port">Порт для подключения</param>
         public void Enter(ConnectionProcessor port)
         {
-            AT_commands AT_stuff = new AT_commands(port);
+            AT_commands ATcommands = new AT_commands(port);
 
-            AT_stuff.btl_enter();
+            ATcommands.btl_enter();
         }
 
         /// <summary>
@@ -461,7 +461,7 @@ namespace RouterTool
             else
                 port.NetStream.Write(packet, 0, packet.Length);
 
-            ArrayList ArdbResult = new ArrayList();
+            ArrayList answer = new ArrayList();
             byte[] b = new byte[1];
 
             // The reply has no length prefix, and its end is detected by the read timing out. That
@@ -476,9 +476,9 @@ namespace RouterTool
                 try
                 {
                     // Bytes are collected one at a time up to the 86-byte packet size.
-                    while ((port.ActivePort.Read(b, 0, 1) == 1) && (ArdbResult.Count < 86))
+                    while ((port.ActivePort.Read(b, 0, 1) == 1) && (answer.Count < 86))
                     {
-                        ArdbResult.Add(b[0]);
+                        answer.Add(b[0]);
                     }
                 }
                 catch (TimeoutException)
@@ -486,7 +486,7 @@ namespace RouterTool
                     // если в принятом буфере есть хотя бы один символ, то конец приёма не является ошибкой. такое может быть,
                     // например, если оперируемое число больше, нежели осталось до конца файла, и модем (хост) возовращает те данные,
                     // сколько есть. конец ответа определяем по таймауту.
-                    if (ArdbResult.Count == 0)
+                    if (answer.Count == 0)
                     {
                         // A timeout with no bytes at all means the device did not answer. A
                         // timeout after some bytes ends the reply normally.
@@ -505,14 +505,14 @@ namespace RouterTool
                 {
                     // On a network stream a read timeout shows up as IOException rather than
                     // TimeoutException.
-                    while ((port.NetStream.Read(b, 0, 1) == 1) && (ArdbResult.Count < 86))
+                    while ((port.NetStream.Read(b, 0, 1) == 1) && (answer.Count < 86))
                     {
-                        ArdbResult.Add(b[0]);
+                        answer.Add(b[0]);
                     }
                 }
                 catch (IOException)
                 {
-                    if (ArdbResult.Count == 0)
+                    if (answer.Count == 0)
                     {
                         throw new NOANSWERException();
                     }
@@ -524,8 +524,8 @@ namespace RouterTool
                 }
             }
 
-            // The result may be shorter than 86 bytes when the reply ends early.
-            return (byte[])ArdbResult.ToArray(typeof(byte));
+            // The answer may be shorter than 86 bytes when the reply ends early.
+            return (byte[])answer.ToArray(typeof(byte));
         }
         #endregion
 
@@ -623,7 +623,7 @@ namespace RouterTool
         /// <summary>
         /// Формирует стpоку версии аппаратуры по полям структуры данных устройства
         /// </summary>
-        public string GetFillVersion()
+        public string GetFullVersion()
         {
             return productId.ToString("D3") + "."+productVersion.ToString("D3") + "."+productVariant.ToString("D3") + "."+productHard.ToString("D3");
         }

@@ -17,7 +17,7 @@ namespace RouterTool
         {
             if (MessageBox.Show(literalResources.GetString("writeConfigQuestStr"), literalResources.GetString("questStr"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                string str = toolStripStatusLabel1.Text;
+                string memStatus = toolStripStatusLabel1.Text;
                 toolStripStatusLabel1.Text = literalResources.GetString("writeConfigStr");
                 statusStrip.Refresh();
                 toolStripProgressBar.Value = 0;
@@ -37,21 +37,21 @@ namespace RouterTool
                     toolStripMenuItem_connect_Update();
                     // The status text is captured again after Disconnect, so the text restored at
                     // the end is the post-disconnect text, not the one from before the write.
-                    str = toolStripStatusLabel1.Text;
+                    memStatus = toolStripStatusLabel1.Text;
                     MessageBox.Show(literalResources.GetString("failWriteStr"), literalResources.GetString("errStr"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 exchangeExit();
                 // ---
 
                 toolStripProgressBar.Enabled = toolStripProgressBar.Visible = timer_progress.Enabled = false;
-                toolStripStatusLabel1.Text = str;
+                toolStripStatusLabel1.Text = memStatus;
                 statusStrip.Refresh();
             }
         }
         private void button_readDevices_Click(object sender, EventArgs e)
         {
             UpdateFormTitle();
-            string str = toolStripStatusLabel1.Text;
+            string memStatus = toolStripStatusLabel1.Text;
             toolStripStatusLabel1.Text = literalResources.GetString("readDevsStr");
             statusStrip.Refresh();
             toolStripProgressBar.Value = 0;
@@ -69,7 +69,7 @@ namespace RouterTool
                 toolStripMenuItem_connect_Update();
                 // As in the write handlers, the status shown after a failure is the
                 // post-disconnect text.
-                str = toolStripStatusLabel1.Text;
+                memStatus = toolStripStatusLabel1.Text;
                 MessageBox.Show(literalResources.GetString("failReadStr"), literalResources.GetString("errStr"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             exchangeExit();
@@ -80,14 +80,14 @@ namespace RouterTool
             // that point.
             UpdateDevicesGrid();
             UpdateListMACs();
-            toolStripStatusLabel1.Text = str;
+            toolStripStatusLabel1.Text = memStatus;
             statusStrip.Refresh();
         }
         private void button_writeDevices_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show(literalResources.GetString("writeDevsQuestStr"), literalResources.GetString("questStr"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                string str = toolStripStatusLabel1.Text;
+                string memStatus = toolStripStatusLabel1.Text;
                 toolStripStatusLabel1.Text = literalResources.GetString("writeDevsStr");
                 statusStrip.Refresh();
                 toolStripProgressBar.Value = 0;
@@ -103,21 +103,21 @@ namespace RouterTool
                 {
                     connProcessor.Disconnect();
                     toolStripMenuItem_connect_Update();
-                    str = toolStripStatusLabel1.Text;
+                    memStatus = toolStripStatusLabel1.Text;
                     MessageBox.Show(literalResources.GetString("failWriteStr"), literalResources.GetString("errStr"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 exchangeExit();
                 // ---
 
                 toolStripProgressBar.Enabled = toolStripProgressBar.Visible = timer_progress.Enabled = false;
-                toolStripStatusLabel1.Text = str;
+                toolStripStatusLabel1.Text = memStatus;
                 statusStrip.Refresh();
             }
         }
         private void button_readRoutes_Click(object sender, EventArgs e)
         {
             UpdateFormTitle();
-            string str = toolStripStatusLabel1.Text;
+            string memStatus = toolStripStatusLabel1.Text;
             toolStripStatusLabel1.Text = literalResources.GetString("readRoutStr");
             statusStrip.Refresh();
             toolStripProgressBar.Value = 0;
@@ -133,7 +133,7 @@ namespace RouterTool
             {
                 connProcessor.Disconnect();
                 toolStripMenuItem_connect_Update();
-                str = toolStripStatusLabel1.Text;
+                memStatus = toolStripStatusLabel1.Text;
                 MessageBox.Show(literalResources.GetString("failReadStr"), literalResources.GetString("errStr"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             exchangeExit();
@@ -141,14 +141,14 @@ namespace RouterTool
 
             toolStripProgressBar.Enabled = toolStripProgressBar.Visible = timer_progress.Enabled = false;
             UpdateRoutesGrid();
-            toolStripStatusLabel1.Text = str;
+            toolStripStatusLabel1.Text = memStatus;
             statusStrip.Refresh();
         }
         private void button_writeRoutes_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show(literalResources.GetString("writeRoutQuestStr"), literalResources.GetString("questStr"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                string str = toolStripStatusLabel1.Text;
+                string memStatus = toolStripStatusLabel1.Text;
                 toolStripStatusLabel1.Text = literalResources.GetString("writeRoutStr");
                 statusStrip.Refresh();
                 toolStripProgressBar.Value = 0;
@@ -164,14 +164,14 @@ namespace RouterTool
                 {
                     connProcessor.Disconnect();
                     toolStripMenuItem_connect_Update();
-                    str = toolStripStatusLabel1.Text;
+                    memStatus = toolStripStatusLabel1.Text;
                     MessageBox.Show(literalResources.GetString("failWriteStr"), literalResources.GetString("errStr"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 exchangeExit();
                 // ---
 
                 toolStripProgressBar.Enabled = toolStripProgressBar.Visible = timer_progress.Enabled = false;
-                toolStripStatusLabel1.Text = str;
+                toolStripStatusLabel1.Text = memStatus;
                 statusStrip.Refresh();
             }
         }
@@ -185,18 +185,18 @@ namespace RouterTool
                 statusStrip.Refresh();
                 // The radio button picks decimal or hex parsing for every line. For example, "1A"
                 // is accepted only in hex mode.
-                System.Globalization.NumberStyles stl = radioButton_listMACs_dec.Checked ? NumberStyles.Integer : NumberStyles.HexNumber;
-                ArrayList arr = new ArrayList();
-                ushort us;
-                foreach(string str in textBox_listMACs.Lines)
+                NumberStyles numberStyle = radioButton_listMACs_dec.Checked ? NumberStyles.Integer : NumberStyles.HexNumber;
+                ArrayList macs = new ArrayList();
+                ushort mac;
+                foreach(string line in textBox_listMACs.Lines)
                 {
                     // Lines that are empty or do not parse as a ushort are skipped silently.
                     // Duplicates are dropped, and the first occurrence keeps its place.
-                    if (UInt16.TryParse(str, stl, null, out us))
-                        if(!arr.Contains(us))
-                            arr.Add(us);
+                    if (UInt16.TryParse(line, numberStyle, null, out mac))
+                        if(!macs.Contains(mac))
+                            macs.Add(mac);
                 }
-                ushort[] list = (ushort[])arr.ToArray(typeof(ushort));
+                ushort[] list = (ushort[])macs.ToArray(typeof(ushort));
                 try
                 {
                     router.saveDevicesList(connProcessor, list);
@@ -335,11 +335,11 @@ namespace RouterTool
                     str = string.Format("HW_{0}.{1}.{2}.{3}_rev_{4}", router.ver.productId, router.ver.productVersion, router.ver.productVariant, router.ver.productHard, router.ver.revision);
                     file.WriteLine(str);
                 }
-                Assembly localAssy = System.Reflection.Assembly.GetAssembly(typeof(RouterToolForm));
+                Assembly localAssy = Assembly.GetAssembly(typeof(RouterToolForm));
                 if (localAssy != null)
                 {
-                    System.Reflection.AssemblyName api = localAssy.GetName();
-                    str = string.Format("SW_{0}", api.Version);
+                    AssemblyName assemblyName = localAssy.GetName();
+                    str = string.Format("SW_{0}", assemblyName.Version);
                     file.WriteLine(str);
                 }
 

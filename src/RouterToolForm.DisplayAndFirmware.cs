@@ -55,10 +55,10 @@ namespace RouterTool
 			return buf;
 		}
 		private void UpdateFormTitle() {
-			Assembly ASM = Assembly.GetAssembly(typeof(RouterToolForm));
-			if (ASM != null) {
-				AssemblyName an = ASM.GetName();
-				this.Text = String.Format("{0} {1}", an.Name, an.Version);
+			Assembly assembly = Assembly.GetAssembly(typeof(RouterToolForm));
+			if (assembly != null) {
+				AssemblyName assemblyName = assembly.GetName();
+				this.Text = String.Format("{0} {1}", assemblyName.Name, assemblyName.Version);
 			}
 		}
 		/// <summary>
@@ -328,26 +328,26 @@ namespace RouterTool
             this.label_devices_notspecified_count.Text = nspecCount.ToString();
         }
 		void UpdateRoutesGrid() {
-            string ss = string.Empty;
+            string macsText = string.Empty;
             char[] trimArray = new char[] {'-', '>', ' '};
             try {
                 this.dataGridView_routes.ForeColor = Color.Empty;
                 this.dataGridView_routes.Rows.Clear();
                 for (int i = 0; i < router.routes.tableLen; ++i) {
-                    ss = string.Empty;
+                    macsText = string.Empty;
                     // broutes is read with the same index as routes, so its table must hold at
                     // least routes.tableLen entries.
                     foreach (uint macAddr in router.broutes.table[i].macs) {
                         // Hex uses at least two digits, for example 10 gives "0A".
-                        ss += (this.radioButton_routes_dec.Checked ? string.Format("{0} -> ", macAddr) : string.Format("{0:X2} -> ", macAddr));
+                        macsText += (this.radioButton_routes_dec.Checked ? string.Format("{0} -> ", macAddr) : string.Format("{0:X2} -> ", macAddr));
                     }
                     // Removes the trailing " -> " separator, for example "5 -> 7 -> " becomes "5
                     // -> 7"; a route with no addresses gives an empty cell.
-                    ss = ss.TrimEnd(trimArray);
+                    macsText = macsText.TrimEnd(trimArray);
                     dataGridView_routes.Rows.Add(new object[] {
                                          router.routes.table[i].no,
                                          (router.broutes.table[i].flags == 1 ? "+" : "-"),
-                                         ss,
+                                         macsText,
                                          router.routes.table[i].offset } );
                     if (router.broutes.table[i].flags != 1) {
                         dataGridView_routes.Rows[dataGridView_routes.Rows.Count - 1].DefaultCellStyle.Font =
@@ -421,7 +421,7 @@ namespace RouterTool
 			foreach(BootloaderData btlData in btlDataBase) {
 				// Only versions of the chosen product name are listed.
 				if (btlData.productName == comboBox_product.Text)
-					comboBox_version.Items.Add(btlData.GetFillVersion());
+					comboBox_version.Items.Add(btlData.GetFullVersion());
 			}
 			if (comboBox_version.Items.Count != 0)
 				comboBox_version.SelectedIndex = 0;
@@ -577,7 +577,7 @@ namespace RouterTool
 		/// </summary>
 		private BootloaderData GetSelectedBootLoaderData() {
 			foreach(BootloaderData btlData in btlDataBase) {
-				if (btlData.GetFillVersion() == comboBox_version.Text) {
+				if (btlData.GetFullVersion() == comboBox_version.Text) {
 					return btlData;
 				}
 			}

@@ -47,7 +47,7 @@ namespace RouterTool
             // The selected index is saved before the item list is rebuilt and restored afterwards.
             // Clearing the items resets the selection, and the SelectedIndexChanged handler would
             // otherwise write that reset into the router parameters.
-            int temp = comboBox_mode.SelectedIndex;
+            int selectedIndex = comboBox_mode.SelectedIndex;
             formResources.ApplyResources(comboBox_mode, "comboBox_mode");
             comboBox_mode.Items.Clear();
             // The order of these items must match the values of DEVICE_MODES, because the selected
@@ -56,15 +56,15 @@ namespace RouterTool
             comboBox_mode.Items.Add(formResources.GetString("comboBox_mode.Items1"));
             comboBox_mode.Items.Add(formResources.GetString("comboBox_mode.Items2"));
             comboBox_mode.Items.Add(formResources.GetString("comboBox_mode.Items3"));
-            comboBox_mode.SelectedIndex = temp;
-            temp = comboBox_routesMode.SelectedIndex;
+            comboBox_mode.SelectedIndex = selectedIndex;
+            selectedIndex = comboBox_routesMode.SelectedIndex;
             formResources.ApplyResources(comboBox_routesMode, "comboBox_routesMode");
             comboBox_routesMode.Items.Clear();
             // The order of these items must match ROUTES_MODES, because the index is cast to that
             // enum.
             comboBox_routesMode.Items.Add(formResources.GetString("comboBox_routesMode.Items"));
             comboBox_routesMode.Items.Add(formResources.GetString("comboBox_routesMode.Items1"));
-            comboBox_routesMode.SelectedIndex = temp;
+            comboBox_routesMode.SelectedIndex = selectedIndex;
             formResources.ApplyResources(groupBox_actionsConfig, "groupBox_actionsConfig");
             formResources.ApplyResources(groupBox_actionsDevices, "groupBox_actionsDevices");
             formResources.ApplyResources(groupBox_actionsRoutes, "groupBox_actionsRoutes");
@@ -763,7 +763,7 @@ namespace RouterTool
             // The status text is saved so it can be restored after the exchange. The progress bar
             // and its timer run while the controls are locked.
             UpdateFormTitle();
-            string temp_str = toolStripStatusLabel1.Text;
+            string memStatus = toolStripStatusLabel1.Text;
             toolStripStatusLabel1.Text = literalResources.GetString("readConfigStr");
             statusStrip.Refresh();
             toolStripProgressBar.Value = 0;
@@ -781,7 +781,7 @@ namespace RouterTool
                 toolStripMenuItem_connect_Update();
                 // The saved text is replaced with the current status, so that status remains after
                 // the error.
-                temp_str = toolStripStatusLabel1.Text;
+                memStatus = toolStripStatusLabel1.Text;
                 MessageBox.Show(literalResources.GetString("failReadStr"), literalResources.GetString("errStr"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             exchangeExit();
@@ -789,7 +789,7 @@ namespace RouterTool
             // The fields are refreshed even after a failure, so they show whatever is in
             // router.pars at that point.
             UpdateConfigFields();
-            toolStripStatusLabel1.Text = temp_str;
+            toolStripStatusLabel1.Text = memStatus;
             statusStrip.Refresh();
         }
     }
