@@ -1293,7 +1293,7 @@ namespace RouterTool
 		public void routes_clear() {
 			for (int k = 0; k <= connProcessor.CurrentConnParams.Repeats; k++) {
 				try {
-					if (request(string.Format("rtcl")).ToLower() != "ok") {
+					if (request("rtcl").ToLower() != "ok") {
 						throw new Exception("unmatched answer");
 					}
 					return;
@@ -1310,7 +1310,7 @@ namespace RouterTool
 		public void routes_start() {
 			for (int k = 0; k <= connProcessor.CurrentConnParams.Repeats; k++) {
 				try {
-					if (request(string.Format("rt0")).ToLower() != "ok") {
+					if (request("rt0").ToLower() != "ok") {
 						throw new Exception("unmatched answer");
 					}
 					return;
@@ -1375,7 +1375,7 @@ namespace RouterTool
 		public void broutes_clear() {
 			for (int k = 0; k <= connProcessor.CurrentConnParams.Repeats; k++) {
 				try {
-					if (request(string.Format("btcl")).ToLower() != "ok") {
+					if (request("btcl").ToLower() != "ok") {
 						throw new Exception("unmatched answer");
 					}
 					return;
@@ -1392,7 +1392,7 @@ namespace RouterTool
 		public void broutes_start() {
 			for (int k = 0; k <= connProcessor.CurrentConnParams.Repeats; k++) {
 				try {
-					if (request(string.Format("bt0")).ToLower() != "ok") {
+					if (request("bt0").ToLower() != "ok") {
 						throw new Exception("unmatched answer");
 					}
 					return;
@@ -1762,7 +1762,6 @@ namespace RouterTool
 				req += string.Format("{0:x4}", crc);
 			}
 
-			isRepeats = false;
 			for (; k > 0; k--) {
 				try {
 					ans = requestOnce(req);
@@ -1984,9 +1983,6 @@ namespace RouterTool
 					} else {
 						break;
 					}
-				} catch (Exception) {
-					// Any other failure, such as a closed port, ends the exchange with that error.
-					throw;
 				}
 			}
 

@@ -493,11 +493,6 @@ namespace RouterTool
                         throw new NOANSWERException();
                     }
                 }
-                catch (Exception)
-                {
-                    // Any other failure, such as a closed port, ends the exchange with that error.
-                    throw;
-                }
             }
             else
             {
@@ -516,11 +511,6 @@ namespace RouterTool
                     {
                         throw new NOANSWERException();
                     }
-                }
-                catch (Exception)
-                {
-                    // Any other failure, such as a closed port, ends the exchange with that error.
-                    throw;
                 }
             }
 

@@ -44,7 +44,7 @@ namespace RouterTool
       // Contains prevents duplicate entries if the form is shown more than once. The list is
       // DropDownList, so a saved port name not found here selects nothing, and Apply then keeps
       // the old PortName.
-      string[] ports = System.IO.Ports.SerialPort.GetPortNames();
+      string[] ports = SerialPort.GetPortNames();
       for (int i = 0; i < ports.Length; i++)
       {
         if (!comboBox_portName.Items.Contains(ports[i]))
@@ -128,7 +128,7 @@ namespace RouterTool
       _connParams.Parity = (Parity)comboBox_parity.SelectedIndex;
       if (numericUpDown_stopBits.Value == 1) _connParams.StopBits = StopBits.One;
       if (numericUpDown_stopBits.Value == 2) _connParams.StopBits = StopBits.Two;
-      _connParams.PhoneNumber = textBox_phoneNumber.Text; ;
+      _connParams.PhoneNumber = textBox_phoneNumber.Text;
       _connParams.WaitTO = (int)numericUpDown_waitTO.Value * 1000;
       // byte.Parse throws on empty text or values above 255. The Leave handlers turn empty into
       // "0" and cap at 255, and they run when focus moves to the Apply button.

@@ -27,7 +27,7 @@ namespace RouterTool
                                                         string.Empty, 60000, 127, 0, 0, 1, 0, 0, 1);
 
             string[] ports = SerialPort.GetPortNames();
-            _portsAvailable = ports.Length > 0 ? true : false;
+            _portsAvailable = ports.Length > 0;
             if (_portsAvailable)
                 CurrentConnParams.PortName = ports[0];
 

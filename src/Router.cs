@@ -13,10 +13,10 @@ namespace RouterTool
         #region Constants definition
 
         // Markers of SLIP protocol
-        private const byte SLIP_BOF     = (byte)0xC0;   // 192
-        private const byte SLIP_STF     = (byte)0xDB;   // 219
-        private const byte SLIP_STF_BOF = (byte)0xDC;   // 220
-        private const byte SLIP_STF_STF = (byte)0xDD;   // 221
+        private const byte SLIP_BOF     = 0xC0;   // 192
+        private const byte SLIP_STF     = 0xDB;   // 219
+        private const byte SLIP_STF_BOF = 0xDC;   // 220
+        private const byte SLIP_STF_STF = 0xDD;   // 221
 
         #endregion
 
@@ -236,7 +236,7 @@ namespace RouterTool
 
                 // Each byte enters the high half of the register, and the eight shifts then bring
                 // it out bit by bit.
-                wCRC = (UInt16)(wCRC ^ (UInt16)(((UInt16)b) << 8));
+                wCRC = (UInt16)(wCRC ^ (b << 8));
 
                 for (int i = 0; i < 8; i++)
                     if ((wCRC & 0x8000) == 0x8000)

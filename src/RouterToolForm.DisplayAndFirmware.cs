@@ -241,9 +241,9 @@ namespace RouterTool
                 router.pars.MaxHops = (byte)this.numericUpDown_maxHops.Maximum;
             this.numericUpDown_maxHops.Value = (decimal)router.pars.MaxHops;
             // Flags bits: bit 0 is confirmation check, bit 1 is accept any, bit 2 is error codes.
-            this.checkBox_confCheck.Checked = ((router.pars.Flags & 1) == 1);
-            this.checkBox_acceptAny.Checked = ((router.pars.Flags & 2) == 2);
-            this.checkBox_errorCodes.Checked = ((router.pars.Flags & 4) == 4);
+            this.checkBox_confCheck.Checked = ((router.pars.Flags & RouterParams.ROUTER_CONFCHECK_MASK) == RouterParams.ROUTER_CONFCHECK_ON);
+            this.checkBox_acceptAny.Checked = ((router.pars.Flags & RouterParams.ROUTER_ACCEPTANY_MASK) == RouterParams.ROUTER_ACCEPTANY_ON);
+            this.checkBox_errorCodes.Checked = ((router.pars.Flags & RouterParams.ROUTER_ERRORCODES_MASK) == RouterParams.ROUTER_ERRORCODES_ON);
 		}
 		
         void UpdateDevicesGrid() {
@@ -395,7 +395,7 @@ namespace RouterTool
 			// Drops the final line break so the text ends on the last address.
 			this.textBox_listMACs.Text = this.textBox_listMACs.Text.TrimEnd();
 			// The list now matches the router, so there is nothing to cancel.
-			this.button_cancelMACs.Enabled = (false);
+			this.button_cancelMACs.Enabled = false;
 		}
 		#endregion
 		#region timers
@@ -531,7 +531,6 @@ namespace RouterTool
 				DirectoryInfo curInfo = new DirectoryInfo(Application.StartupPath + @"\Bin");
                 FileInfo[] curFiles = curInfo.GetFiles("*.bin");
 				XmlSerializer deserializer = new XmlSerializer(typeof(BootloaderData));
-				Cursor = Cursors.WaitCursor;
                 foreach (FileInfo info in curFiles) {
                     FileStream fs = File.Open(info.FullName, FileMode.Open);
                     try {

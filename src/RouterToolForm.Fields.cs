@@ -592,7 +592,7 @@ namespace RouterTool
             if (checkBox_confCheck.Checked)
             {
                 // Bit 0 of Flags is the reverse route check. The mask 254 clears only that bit.
-                router.pars.Flags |= 1;
+                router.pars.Flags |= RouterParams.ROUTER_CONFCHECK_ON;
             }
             else
             {
@@ -608,7 +608,7 @@ namespace RouterTool
             if (checkBox_acceptAny.Checked)
             {
                 // Bit 1 is set or cleared with the mask 253, leaving the other flags unchanged.
-                router.pars.Flags |= 2;
+                router.pars.Flags |= RouterParams.ROUTER_ACCEPTANY_ON;
             }
             else
             {
@@ -624,7 +624,7 @@ namespace RouterTool
             if (checkBox_errorCodes.Checked)
             {
                 // Bit 2 is set or cleared with the mask 251, leaving the other flags unchanged.
-                router.pars.Flags |= 4;
+                router.pars.Flags |= RouterParams.ROUTER_ERRORCODES_ON;
             }
             else
             {
