@@ -6,8 +6,6 @@ using System.Threading;
 // Class for Router proccessing
 namespace RouterTool
 {
-    #region Tables
-
     class Router
     {
         #region Constants definition
@@ -1105,6 +1103,4 @@ namespace RouterTool
 
         #endregion
     }
-
-    #endregion
 }

@@ -12,7 +12,6 @@ namespace RouterTool
 {
     public partial class RouterToolForm : Form
     {
-        // Start
         private void button_writeConfig_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show(literalResources.GetString("writeConfigQuestStr"), literalResources.GetString("questStr"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -221,7 +220,6 @@ namespace RouterTool
             UpdateListMACs();
         }
 
-        // Service
         private void LoadFromFile(string fName)
         {
             CultureInfo currentCulture = Thread.CurrentThread.CurrentCulture;
