@@ -297,7 +297,6 @@ namespace RouterTool
             }
             // Counting runs outside the try, so the labels are still updated when filling the grid
             // failed.
-            int specCount = 0;
             int foundCount = 0;
             int lostCount = 0;
             int notfoundCount = 0;
